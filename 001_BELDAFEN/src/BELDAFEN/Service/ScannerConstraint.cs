@@ -1,0 +1,12 @@
+namespace BELDAFEN.Service
+{
+    /// <summary>
+    /// Network is zero, so an unset constraint reads as Network.
+    /// </summary>
+    public enum ScannerConstraint
+    {
+        Network,
+        Local,
+        Exclusive,
+    }
+}

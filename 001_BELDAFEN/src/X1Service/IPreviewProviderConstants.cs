@@ -1,0 +1,13 @@
+using System.ServiceModel;
+
+namespace X1Service
+{
+    public class IPreviewProviderConstants
+    {
+        /// <summary>
+        /// A preview result starting with this text carries a URI to redirect to rather than
+        /// content.
+        /// </summary>
+        public const string RedirectPreviewResultPrefix = ":x1RedirectUri:";
+    }
+}
