@@ -63,17 +63,6 @@ namespace X1Service {
         Forwards, Backwards
     }
 
-    [DataContract]
-    [DebuggerDisplay("Table = {table}, Name = {name}, Direction = {direction}")]
-    public struct SortColumn {
-        [DataMember]
-        public string table;
-        [DataMember]
-        public string name;
-        [DataMember]
-        public SortDirection direction;
-    }
-
     public enum SelectionChangeType {
         SelectItem, ToggleItem, SelectRange, SelectAll, UnselectAll
     }

@@ -1,6 +1,6 @@
 using System.ServiceModel;
 
-namespace X1Service
+namespace BELDAFEN.Service
 {
     public class IPreviewProviderConstants
     {

@@ -1,6 +1,6 @@
 using System.ServiceModel;
 
-namespace X1Service {
+namespace BELDAFEN.Service {
     /// <summary>
     /// Interface provided to start up a new indexing service
     /// </summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace X1Service
+namespace BELDAFEN.Service
 {
 	public class FolderFlagsUtil
 	{

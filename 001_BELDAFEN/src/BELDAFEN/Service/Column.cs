@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 using System.Diagnostics;
 
-namespace X1Service
+namespace BELDAFEN.Service
 {
 	[DataContract]
 	[DebuggerDisplay("Table = {table}, Name = {name}")]
