@@ -39,6 +39,7 @@ namespace BootStrapper
         private const string ROOT_URL_COMMON_STAGING = "http://download.vendor.example/downloads/staging/common/";
         private const string PRODUCT_LINE = "X1Pro";
         private const string EXE_FILE = "X1SearchSetup.exe";
+        internal static string x1SetupName = EXE_FILE;
         private const string EXE_FILE_BETA = "X1SearchSetupBeta.exe";
         private const string EXE_FILE_EVAL = "X1SearchSetupEval.exe";
         internal const string ROOT_URL_PROD = "http://download.vendor.example/downloads/pro/";
@@ -56,7 +57,7 @@ namespace BootStrapper
         private const string XML_FILE_URL_STAGING = "http://download.vendor.example/downloads/staging/search/x1searchsetup.xml";
 
         internal static Release releaseMode = Release.PRO;
-        private static X1DotNet4UtilitiesInterface dotNet4Utilities;
+        private static X1CommonInterface dotNet4Utilities;
         internal static string channelNm = "";
         internal static string channelUrl = "";
         internal static int screenToShow = -1;
@@ -107,8 +108,8 @@ namespace BootStrapper
             //from a resource
             AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CurrentDomain_AssemblyResolve);
 
-            X1DotNet4UtilitiesInterface.ProductLine = PRODUCT_LINE;
-            dotNet4Utilities = X1DotNet4UtilitiesInterface.Instance;
+            X1CommonInterface.ProductLine = PRODUCT_LINE;
+            dotNet4Utilities = X1CommonInterface.Instance;
 
         }
 
@@ -162,7 +163,7 @@ namespace BootStrapper
             if (!settings.IsCurrentOS)
             {
                 Log("Unsupported OS. Windows 7 or higher required.");
-                return (int)e_InstallError.UnsupportedOs;
+                return (int)ErrorCode.UnsupportedOS;
             }
 
             BootStrapper.DialogControls.DownloadProgressControl dpc =
@@ -176,7 +177,7 @@ namespace BootStrapper
                 if (ts.TotalMinutes >= 20)
                 {
                     Log("Download took longer than 20 minutes. Aborting.");
-                    return (int)e_InstallError.DownloadTimeout;
+                    return (int)ErrorCode.ErrorDownloadingPackage;
                 }
             }
 
@@ -198,7 +199,7 @@ namespace BootStrapper
             }
 
             Log("Silent install complete.");
-            return (int)e_InstallError.None;
+            return (int)ErrorCode.NoError;
         }
 
         static int? devFlag;
@@ -678,7 +679,7 @@ namespace BootStrapper
                 {
                     Log("Despite elevation request restart, still unable to install to: " + adminRestartLocation);
                     Log("Install aborted");
-                    return (int)e_InstallError.AdminInstallRequired;
+                    return (int)ErrorCode.InvalidInstallLocation;
                 }
 
                 bool isLicenseActivated = false;
@@ -686,7 +687,7 @@ namespace BootStrapper
                 if (dotNet4Utilities.IsProduction && !activateOnLaunch)
                 {
                     Log("Initializing License Manager");
-                    dotNet4Utilities.InitializeLicenseManager();
+                    dotNet4Utilities.InitializeLicenseManager(false);
 
                     //this is a generic wait method in the dotnet assembly
                     //call runs a stopwatch and waits for a maximum period
@@ -718,20 +719,20 @@ namespace BootStrapper
                         if (!isKeySet || string.IsNullOrEmpty(pwdToActivate))
                         {
                             Program.LogError("Silent install requires activation info", null);
-                            return (int)e_InstallError.ActivationRequired;
+                            return (int)ErrorCode.MustProvideActivationInfo;
                         }
                     }
 
                     if (string.IsNullOrEmpty(restartUrl))
                     {
                         Program.LogError("Silent install requires path to install package", null);
-                        return (int)e_InstallError.RestartUrlRequired;
+                        return (int)ErrorCode.NoPackageURLProvided;
                     }
 
                     if (activateOnLaunch && (!isKeySet || string.IsNullOrEmpty(pwdToActivate)))
                     {
                         Program.LogError("Activation on first launch requires activation info", null);
-                        return (int)e_InstallError.ActivationRequired;
+                        return (int)ErrorCode.MustProvideActivationInfo;
                     }
                 }
                 else
@@ -747,12 +748,12 @@ namespace BootStrapper
                     if (settings.downloadSource.invalidCommandLineVersion)
                     {
                         Program.Log("Invalid command line version specified by the parameter: " + restartUrl);
-                        return (int)e_InstallError.RestartVersionInvalid;
+                        return (int)ErrorCode.ErrorParsingPackageURL;
                     }
 
                     if (string.IsNullOrEmpty(Program.LatestOnlineVersion))
                     {
-                        settings.AddErrorMessage((int)e_ErrorHandler.ErrorDownload);
+                        settings.AddErrorMessage(Consts.ERR_CD_NO_VERSION_FOUND_ONLINE);
                     }
                     else
                     {
@@ -776,7 +777,7 @@ namespace BootStrapper
                             //is exe updated means new bootstrapper available but couldn't update it
                             if (isExeUpdated)
                             {
-                                settings.AddErrorMessage((int)e_ErrorHandler.ErrorBootupdate);
+                                settings.AddErrorMessage(Consts.ERR_CD_SELF_UPDATE_FAILED);
                             }
                         }
 
@@ -848,7 +849,7 @@ namespace BootStrapper
                                         {
                                             //Need to log silent installations that fail - abort in this case
                                             Log("Aborting silent install");
-                                            return (int)e_InstallError.ActivationFailed;
+                                            return (int)ErrorCode.ActivationFailed;
                                         }
                                     }
                                     else
@@ -888,11 +889,11 @@ namespace BootStrapper
                     {
                         if (Program.IsProxyRequired())
                         {
-                            settings.AddErrorMessage((int)e_ErrorHandler.ProxyRequired);
+                            settings.AddErrorMessage(Consts.ERR_CD_PROXY_REQUIRED);
                         }
                         else
                         {
-                            settings.AddErrorMessage((int)e_ErrorHandler.ErrorDownloadNoOnline);
+                            settings.AddErrorMessage(Consts.ERR_CD_NO_INTERNET_CONNECTION);
                         }
                     }
                 }
@@ -920,7 +921,7 @@ namespace BootStrapper
                 Program.LogError(exc);
             }
 
-            return (int)e_InstallError.None;
+            return (int)ErrorCode.NoError;
         }
 
         /// <summary>
@@ -974,7 +975,7 @@ namespace BootStrapper
                 BuildVersion testVersion = new BuildVersion("5000gk");
                 bool lte_test_version = (currVersion < testVersion || currVersion == testVersion);
 
-                string dataDir = dotNet4Utilities.DataPathDir;
+                string dataDir = dotNet4Utilities.AppDataDir;
 
                 if (Utils.lastDetectedInstallLocation != "")
                 {

@@ -24,7 +24,7 @@ namespace BootStrapper
 
 			Thread t = new Thread(new ThreadStart(() =>
 				{
-					Program.GetLatestBuildVersion();
+					string latestVersion = Program.LatestOnlineVersion;
 					// Set only after the call returns; if it throws, the event is never set and
 					// Wait times out.
 					sb.doneEvent.Set();

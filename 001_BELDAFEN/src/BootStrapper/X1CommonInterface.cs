@@ -12,6 +12,11 @@ namespace BootStrapper
 		/// </summary>
 		static Assembly X1CommonAssembly = null;
 
+		/// <summary>
+		/// Set by Program before the first use of Instance; passed to the library's settings.
+		/// </summary>
+		public static string ProductLine { get; set; }
+
 		object licenseManager;
 		object brandManager;
 
@@ -22,7 +27,7 @@ namespace BootStrapper
 				// Loads the library from the resource bytes rather than from disk; any failure
 				// here or in the three steps below is only logged, leaving the managers null so
 				// later calls throw.
-				X1CommonAssembly = System.Reflection.Assembly.Load(global::BootStrapper.Properties.Resources.X1_Common);
+				X1CommonAssembly = System.Reflection.Assembly.Load(global::BootStrapper.Properties.Resources.X1_Utilities);
 				// Settings are initialized before the managers are fetched, so the managers are
 				// fetched after the library's settings are set up.
 				InitializeCommonSettings();
@@ -53,7 +58,7 @@ namespace BootStrapper
 			var mi = t.GetMethod("Initialize", BindingFlags.Public | BindingFlags.Static);
 			// The target is ignored for a static method, so passing the assembly here has no
 			// effect.
-			mi.Invoke(X1CommonAssembly, null);
+			mi.Invoke(X1CommonAssembly, new object[] { ProductLine });
 		}
 
 		public object LicenseManagerProperty(string name)
@@ -79,6 +84,38 @@ namespace BootStrapper
 			}
 		}				
 
+		bool? isEval = null;
+		public bool IsEval { get { return LicenseManagerFlag("IsEval", ref isEval); } }
+
+		bool? isEvalOffline = null;
+		public bool IsEvalOffline { get { return LicenseManagerFlag("IsEvalOffline", ref isEvalOffline); } }
+
+		bool? isProduction = null;
+		public bool IsProduction { get { return LicenseManagerFlag("IsProduction", ref isProduction); } }
+
+		bool? isAmazonWorkspace = null;
+		public bool IsAmazonWorkspace { get { return LicenseManagerFlag("IsAmazonWorkspace", ref isAmazonWorkspace); } }
+
+		/// <summary>
+		/// Asks the licence manager's parameterless bool method once and caches the answer.
+		/// </summary>
+		bool LicenseManagerFlag(string methodName, ref bool? cached)
+		{
+			if (!cached.HasValue)
+			{
+				var mi = licenseManager.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.Instance);
+				cached = (bool)mi.Invoke(licenseManager, null);
+			}
+			return cached.Value;
+		}
+
+		public void InitializeBootstrapperLogging(string version)
+		{
+			Type t = X1CommonAssembly.GetType("BELDAFEN.Common.Settings");
+			var mi = t.GetMethod("InitializeBootstrapperLogging", BindingFlags.Public | BindingFlags.Static);
+			mi.Invoke(null, new object[] { version });
+		}
+
 		public void InitializeLicenseManager(bool isServer)
 		{
             var args = new object[] { isServer };
@@ -98,6 +135,23 @@ namespace BootStrapper
 			{
 				isTrial = (bool)args[2];
 				err = (string)args[3];
+			}
+			catch { }
+			return ret;
+		}
+
+		public bool HasValidLicense(out bool searchError, out string err)
+		{
+			searchError = false;
+			err = null;
+			// The out values come back through the array, as in ActivateLicense.
+			var args = new object[] { searchError, err };
+			var mi = licenseManager.GetType().GetMethod("HasValidLicense", BindingFlags.Public | BindingFlags.Instance);
+			bool ret = (bool)mi.Invoke(licenseManager, args);
+			try
+			{
+				searchError = (bool)args[0];
+				err = (string)args[1];
 			}
 			catch { }
 			return ret;
