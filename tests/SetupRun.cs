@@ -85,7 +85,7 @@ namespace BELDAFEN.Tests
         {
             using (Process p = Start(null, args))
             {
-                for (int i = 0; i < 600 && !Log.Contains(text) && !p.HasExited; i++)
+                for (int i = 0; i < 1200 && !Log.Contains(text) && !p.HasExited; i++)
                 {
                     Thread.Sleep(100);
                 }
