@@ -196,6 +196,7 @@ namespace BootStrapper
 
         private static void WarningsInstallClicked(MainForm form)
         {
+            ((X1WarningsControl)form.curContentCtrl).ApplyChoices();
             if (Settings.IsRaptorInstalled)
             {
                 form.currentState = DialogFlow.X1_RAPTOR_DETECTED;
