@@ -192,6 +192,9 @@ namespace BootStrapper
 
         private static void DotNetProgressCompleted(MainForm form)
         {
+            Program.Log("DotNetProgressCompleted - Downloading new build");
+            form.currentState = DialogFlow.DOWNLOAD_PROGRESS;
+            form.LoadNewContentControl(typeof(DownloadProgressControl));
         }
 
         private static void WarningsInstallClicked(MainForm form)

@@ -996,12 +996,8 @@ namespace BootStrapper
 
         static void silentInstallMSIComplete(object sender, EventArgs e)
         {
-            long exitCode = 0;
-            doneMSISilentInstall = true;
-            if (silentInstallProcess != null)
-            {
-                exitCode = silentInstallProcess.ExitCode;
-            }
+            // The process may end before StartX1Install has returned it.
+            long exitCode = ((Process)sender).ExitCode;
             if (exitCode == 0 || exitCode == 3010)
             {
                 Log("BELDAFEN install successfully completed with exit code: " + exitCode);
@@ -1010,6 +1006,7 @@ namespace BootStrapper
             {
                 Log("BELDAFEN install failed to complete with exit code: " + exitCode);
             }
+            doneMSISilentInstall = true;
         }
 
         public static bool TestFolderAccess(string folder)

@@ -128,10 +128,9 @@ namespace BootStrapper.DialogControls
                                       " /norestart" +
                                       " /chainingpackage " + Program.x1SetupName +
                                       " /q";
-                installProcess = Process.Start(startInfo);
-                installProcess.EnableRaisingEvents = true;
+                installProcess = new Process { StartInfo = startInfo, EnableRaisingEvents = true };
                 installProcess.Exited += new EventHandler(installProcess_Exited);
-
+                installProcess.Start();
             }
             catch (Exception ex)
             {
@@ -146,12 +145,8 @@ namespace BootStrapper.DialogControls
         }
 
         //---------------------------------------------
-        private void FinalizeInstallProcess()
+        internal void FinalizeInstallProcess(int returnCode)
         {
-            Program.Log("Cancelling background worker after .NET install completed");
-            worker.CancelAsync();
-
-            int returnCode = installProcess.ExitCode;
             if (returnCode == (int)(MainForm.ReturnCodes.SUCCESS))
             {
                 if (mainForm.settings.IsDotNetInstallRequired())
@@ -322,10 +317,12 @@ namespace BootStrapper.DialogControls
 
             SetLabelTextAndCenter(progressLabel, (String)e.UserState);
 
-            // if .NET installer is done, we will bail out
-            if (dotNetInstallerExited)
+            // if .NET installer is done, we will bail out; reports already queued are ignored
+            if (dotNetInstallerExited && !worker.CancellationPending)
             {
-                FinalizeInstallProcess();
+                Program.Log("Cancelling background worker after .NET install completed");
+                worker.CancelAsync();
+                FinalizeInstallProcess(installProcess.ExitCode);
             }
         }
 
