@@ -32,12 +32,10 @@ namespace BootStrapper.DialogControls
             // 
             // messageLabel
             // 
-            this.messageLabel.AutoSize = true;
             this.messageLabel.BackColor = System.Drawing.Color.Transparent;
             this.messageLabel.Location = new System.Drawing.Point(26, 62);
-            this.messageLabel.MaximumSize = new System.Drawing.Size(640, 300);
             this.messageLabel.Name = "messageLabel";
-            this.messageLabel.Size = new System.Drawing.Size(0, 17);
+            this.messageLabel.Size = new System.Drawing.Size(640, 200);
             this.messageLabel.TabIndex = 1;
             // 
             // warningPictureBox
