@@ -185,6 +185,19 @@ namespace BootStrapper
             Process.Start(new ProcessStartInfo(path) { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(path) });
         }
 
+        /// <summary>
+        /// Puts a screen's title and message in their places, in the content fonts and colour.
+        /// </summary>
+        internal static void StyleTitleAndMessage(Label title, Label message)
+        {
+            title.Font = Consts.FONT_TITLE;
+            title.ForeColor = Consts.COLOR_TEXT_DEFAULT;
+            title.Location = Consts.LOCATION_CONTENT_TITLE;
+            message.Font = Consts.FONT_CONTENT;
+            message.ForeColor = Consts.COLOR_TEXT_DEFAULT;
+            message.Location = Consts.LOCATION_CONTENT_MSG;
+        }
+
         internal static void CenterControl(Control ctrl, Control parent)
         {
             ctrl.Left = (parent.Width - ctrl.Width) / 2;

@@ -71,18 +71,7 @@ namespace BootStrapper
 		/// process.
 		/// </summary>
 		bool? isBeta = null;
-		public bool IsBeta
-		{
-			get
-			{
-				if (!isBeta.HasValue)
-				{
-					var mi = licenseManager.GetType().GetMethod("IsBeta", BindingFlags.Public | BindingFlags.Instance);
-					isBeta = (bool)mi.Invoke(licenseManager, null);
-				}
-				return isBeta.Value;
-			}
-		}				
+		public bool IsBeta { get { return LicenseManagerFlag("IsBeta", ref isBeta); } }
 
 		bool? isEval = null;
 		public bool IsEval { get { return LicenseManagerFlag("IsEval", ref isEval); } }

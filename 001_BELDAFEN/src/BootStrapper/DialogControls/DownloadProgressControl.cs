@@ -68,7 +68,6 @@ namespace BootStrapper.DialogControls
 
                 Program.Log("Downloaded the package: " + destPath);
                 mainForm.settings.msiToExtract = destPath;
-                e.Result = destPath;
             }
             catch (Exception ex)
             {
@@ -93,7 +92,7 @@ namespace BootStrapper.DialogControls
                 return;
             }
 
-            if (e.Result != null)
+            if (mainForm.settings.msiToExtract != "")
             {
                 NavigationManager.ShowScreen(mainForm, 410, null);
             }

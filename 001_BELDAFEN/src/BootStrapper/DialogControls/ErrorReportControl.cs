@@ -18,12 +18,9 @@ namespace BootStrapper.DialogControls
             form.SetNextButtonProperties(true, true, Resources.ERR_REPORT_NEXT_BUTTON);
             form.SetExtraButtonProperties(false, false, "");
 
+            Utils.StyleTitleAndMessage(titleLabel, messageLabel);
             titleLabel.Font = Consts.FONT_ERR_TITLE;
             titleLabel.ForeColor = Consts.COLOR_ERROR;
-            titleLabel.Location = Consts.LOCATION_CONTENT_TITLE;
-            messageLabel.Font = Consts.FONT_CONTENT;
-            messageLabel.ForeColor = Consts.COLOR_TEXT_DEFAULT;
-            messageLabel.Location = Consts.LOCATION_CONTENT_MSG;
             warningPictureBox.Image = Resources.Warning_Red;
         }
 

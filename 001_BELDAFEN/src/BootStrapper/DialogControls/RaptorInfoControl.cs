@@ -27,12 +27,7 @@ namespace BootStrapper.DialogControls
             form.SetNextButtonProperties(true, true, Resources.BUTTON_TEXT_CONTINUE);
             form.SetExtraButtonProperties(false, false, "");
 
-            title.Font = Consts.FONT_TITLE;
-            title.ForeColor = Consts.COLOR_TEXT_DEFAULT;
-            title.Location = Consts.LOCATION_CONTENT_TITLE;
-            message.Font = Consts.FONT_CONTENT;
-            message.ForeColor = Consts.COLOR_TEXT_DEFAULT;
-            message.Location = Consts.LOCATION_CONTENT_MSG;
+            Utils.StyleTitleAndMessage(title, message);
         }
     }
 }

@@ -21,13 +21,8 @@ namespace BootStrapper.DialogControls
             mainForm.SetExtraButtonProperties(false, false, "");
 
             titleLabel.Text = Resources.X1_OPTIONS_TITLE;
-            titleLabel.Font = Consts.FONT_TITLE;
-            titleLabel.ForeColor = Consts.COLOR_TEXT_DEFAULT;
-            titleLabel.Location = Consts.LOCATION_CONTENT_TITLE;
             messageLabel.Text = Resources.X1_OPTIONS_MSG;
-            messageLabel.Font = Consts.FONT_CONTENT;
-            messageLabel.ForeColor = Consts.COLOR_TEXT_DEFAULT;
-            messageLabel.Location = Consts.LOCATION_CONTENT_MSG;
+            Utils.StyleTitleAndMessage(titleLabel, messageLabel);
             helperLabel.Text = Resources.X1_OPTIONS_HELPER_TEXT;
             helperLabel.Font = Consts.FONT_HELPER;
             helperLabel.ForeColor = Consts.COLOR_TEXT_HELPER;

@@ -25,13 +25,10 @@ namespace BootStrapper.DialogControls
             mainForm.SetExtraButtonProperties(false, false, "");
 
             titleLabel.Text = Resources.X1_PROGRESS_TITLE;
-            titleLabel.Font = Consts.FONT_TITLE;
-            titleLabel.ForeColor = Consts.COLOR_TEXT_DEFAULT;
-            titleLabel.Location = Consts.LOCATION_CONTENT_TITLE;
             messageLabel.Text = Resources.X1_PROGRESS_HELPER_MSG;
+            Utils.StyleTitleAndMessage(titleLabel, messageLabel);
             messageLabel.Font = Consts.FONT_HELPER;
             messageLabel.ForeColor = Consts.COLOR_TEXT_HELPER;
-            messageLabel.Location = Consts.LOCATION_CONTENT_MSG;
 
             installProgressBar.Maximum = Consts.ESTIMATED_INSTALL_TIME_IN_MS / paceTimer.Interval;
             Utils.CenterControl(installProgressBar, this);
