@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -120,6 +121,20 @@ namespace BELDAFEN.Tests
             WaitFor(() => form.currentState != DialogFlow.DOT_NET_PROGRESS);
         }
 
+        /// <summary>
+        /// A URL= folder named for the latest build, with the site's packages in it.
+        /// </summary>
+        private string PackageFolder()
+        {
+            string folder = Path.Combine(run.Dir, "packages", "5003fx");
+            Directory.CreateDirectory(folder);
+            foreach (string file in Directory.GetFiles(Path.Combine(SetupRun.Www, "downloads", "pro", "5003fx")))
+            {
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            }
+            return folder;
+        }
+
         private string StubLog(string name)
         {
             return File.ReadAllText(Path.Combine(run.Dir, name)).Trim();
@@ -194,22 +209,16 @@ namespace BELDAFEN.Tests
         }
 
         [Theory]
-        [InlineData(null, "BELDAFEN install successfully completed with exit code: 0")]
-        [InlineData("MSIEXEC_EXIT_CODE=1603", "BELDAFEN install failed to complete")]
-        public void SilentInstallDownloadsFromTheUrlFolderAndRunsMsiexec(string env, string logged)
+        [InlineData(null, (int)ErrorCode.NoError, "BELDAFEN install successfully completed with exit code: 0")]
+        [InlineData("MSIEXEC_EXIT_CODE=1603", (int)ErrorCode.UnknownError, "BELDAFEN install failed to complete")]
+        public void SilentInstallDownloadsFromTheUrlFolderAndRunsMsiexec(string env, int code, string logged)
         {
-            string folder = Path.Combine(run.Dir, "packages", "5003fx");
-            Directory.CreateDirectory(folder);
-            foreach (string file in Directory.GetFiles(Path.Combine(SetupRun.Www, "downloads", "pro", "5003fx")))
-            {
-                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
-            }
-
+            string folder = PackageFolder();
             string installDir = Path.Combine(run.Dir, "app");
             using (Process p = run.Start(env, "/S", "URL=" + folder, "LICENSE_KEY=1", "LICENSE_PWD=x", "ACTIVATE_ON_LAUNCH", "INSTALL_FOLDER=" + installDir))
             {
                 Assert.True(p.WaitForExit(60000), run.Log);
-                Assert.Equal(0, p.ExitCode);
+                Assert.Equal(code, p.ExitCode);
             }
             Assert.Matches("^/i /.*/X1Search(32|64)\\.msi /qn INSTALLDIR=" + installDir + "$", StubLog("msiexec.log"));
             Assert.Contains(logged, run.Log);
@@ -292,11 +301,78 @@ namespace BELDAFEN.Tests
             Directory.CreateDirectory(folder);
             Stopwatch watch = Stopwatch.StartNew();
 
-            Assert.Equal((int)ErrorCode.NoError, run.Run("/S", "URL=" + folder, "LICENSE_KEY=1", "LICENSE_PWD=x", "ACTIVATE_ON_LAUNCH"));
+            Assert.Equal((int)ErrorCode.ErrorDownloadingPackage, run.Run("/S", "URL=" + folder, "LICENSE_KEY=1", "LICENSE_PWD=x", "ACTIVATE_ON_LAUNCH"));
             Assert.True(watch.Elapsed.TotalSeconds < 30);
             Assert.Contains("Download of the package failed", run.Log);
-            Assert.Contains("Silent install complete.", run.Log);
+            Assert.DoesNotContain("Silent install complete.", run.Log);
             Assert.False(File.Exists(Path.Combine(run.Dir, "msiexec.log")));
+        }
+
+        [Fact]
+        public void SilentInstallThatThrowsEndsWithAnError()
+        {
+            string folder = PackageFolder();
+            // No msiexec on PATH: starting the installer throws.
+            using (Process p = run.Start("PATH=/usr/bin:/bin", "/S", "URL=" + folder, "LICENSE_KEY=1", "LICENSE_PWD=x", "ACTIVATE_ON_LAUNCH"))
+            {
+                Assert.True(p.WaitForExit(60000), run.Log);
+                Assert.Equal((int)ErrorCode.UnknownError, p.ExitCode);
+            }
+            Assert.Contains("Win32Exception", run.Log);
+        }
+
+        [Fact]
+        public void DotNetCancelledWhileDownloadingRunsNoInstaller()
+        {
+            ShowWizardAndInstall(false, "5003fx");
+            DotNetInstallControl dotNet = (DotNetInstallControl)form.curContentCtrl;
+            BackgroundWorker worker = (BackgroundWorker)typeof(DotNetInstallControl)
+                .GetField("worker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dotNet);
+            // Runs before the download: the user cancels as it starts.
+            worker.DoWork += (sender, e) => typeof(DotNetInstallControl)
+                .GetMethod("DotNetProgressForm_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dotNet, new object[] { null, null });
+
+            Find<CheckBox>(form, "checkBox1").Checked = true;
+            Click("nextButton");
+            WaitFor(() => run.Log.Contains(".NET Progress form background worker has exited"));
+
+            Assert.Contains("Cancel requested in backgroundworker while downloading .NET installer", run.Log);
+            Assert.DoesNotContain("DotNetMMIO: created section", run.Log);
+        }
+
+        [Fact]
+        public void DotNetInstallerThatCannotStartShowsSetupNotFound()
+        {
+            string oldUrl = Program.dotNetURL;
+            // The installer's address gives a file that is not a program.
+            Program.dotNetURL = "http://download.vendor.example/downloads/pro/x1searchsetup.xml";
+            try
+            {
+                ShowWizardAndInstall(false, "5003fx");
+                InstallDotNet(0);
+            }
+            finally
+            {
+                Program.dotNetURL = oldUrl;
+            }
+
+            // The worker shows the error screen through the window's thread.
+            WaitFor(() => form.curContentCtrl is ErrorReportControl && Message == Resources.ERR_MSG_DOT_NET_SETUP_NOT_FOUND);
+        }
+
+        [Fact]
+        public void DotNetInstallerEndIsHandledWithoutTheProgressSection()
+        {
+            // Another object holds the event's name, so the progress section can't be made.
+            using (new Mutex(false, "DotNetV4NamedEvent"))
+            {
+                ShowWizardAndInstall(false, "5003fx");
+                InstallDotNet(42);
+            }
+
+            Assert.Contains("DotNetMMIO: could not create section", run.Log);
+            Assert.Equal(DialogFlow.ERROR_REPORT, form.currentState);
+            Assert.Equal(String.Format(Resources.ERR_MSG_DEFAULT_UNKNOWN_ERR, 42), Message);
         }
     }
 }

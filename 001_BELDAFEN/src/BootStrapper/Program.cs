@@ -8,6 +8,7 @@ using System.Drawing;
 using BootStrapper.Properties;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace BootStrapper
 {
@@ -155,6 +156,7 @@ namespace BootStrapper
         }
 
         private static bool doneMSISilentInstall = false;
+        private static bool silentInstallMSIFailed = false;
 
         private static int DoSilentInstall(Settings settings, MainForm mainForm)
         {
@@ -196,6 +198,14 @@ namespace BootStrapper
                         return 100;
                     }
                 }
+                if (silentInstallMSIFailed)
+                {
+                    return (int)ErrorCode.UnknownError;
+                }
+            }
+            else
+            {
+                return (int)ErrorCode.ErrorDownloadingPackage;
             }
 
             Log("Silent install complete.");
@@ -812,7 +822,7 @@ namespace BootStrapper
                                 if (!isCopied)
                                 {
                                     Program.Log("Could not update original exe, so adding new version to same dir");
-                                    int extensionIndex = Program.originalPath.IndexOf(".exe");
+                                    int extensionIndex = Program.originalPath.IndexOf(".exe", StringComparison.OrdinalIgnoreCase);
                                     string newPathName = Program.originalPath.Insert(extensionIndex, "_v" + Utils.GetSetupVersion());
                                     Program.Log("Attempting to create new setup: " + Application.ExecutablePath + " to " + newPathName);
                                     Program.CopyFile(Application.ExecutablePath, newPathName);
@@ -919,6 +929,7 @@ namespace BootStrapper
             catch (Exception exc)
             {
                 Program.LogError(exc);
+                return (int)ErrorCode.UnknownError;
             }
 
             return (int)ErrorCode.NoError;
@@ -944,7 +955,9 @@ namespace BootStrapper
                 // Need to remove the executable name (first entry) to avoid bootstrap executable repeating itself
                 args.RemoveAt(0);
 
-                String argsString = String.Join(" ", args.ToArray());
+                // Quoted as Windows splits a command line, so that an argument with spaces stays one
+                String argsString = String.Join(" ", args.Select(arg =>
+                    "\"" + Regex.Replace(Regex.Replace(arg, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1") + "\"").ToArray());
                 proc.Arguments = argsString + " " + additionalArg;
             }
             else
@@ -1005,6 +1018,7 @@ namespace BootStrapper
             else
             {
                 Log("BELDAFEN install failed to complete with exit code: " + exitCode);
+                silentInstallMSIFailed = true;
             }
             doneMSISilentInstall = true;
         }

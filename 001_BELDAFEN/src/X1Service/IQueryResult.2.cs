@@ -1,7 +1,7 @@
 using System;
 
 namespace X1Service {
-    public interface IQueryResult : IDisposable {
+    public partial interface IQueryResult : IDisposable {
         /// <summary>
         /// Returns unique session ID of this like accross restarts etc
         /// </summary>

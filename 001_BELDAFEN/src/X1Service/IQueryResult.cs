@@ -6,7 +6,7 @@ using System.ServiceModel;
 
 namespace X1Service
 {
-    public interface IQueryResult 
+    public partial interface IQueryResult 
     {
         IEnumerator<IIndexItem> GetEnumerator();
 

@@ -135,6 +135,8 @@ namespace BootStrapper.DialogControls
             catch (Exception ex)
             {
                 Program.LogError(ex);
+                worker.CancelAsync();
+                NavigationManager.ShowErrorScreen(mainForm, (int)MainForm.ErrorCodes.GENERIC_ERROR_CONTINUE_WITHOUT_COMPONENT);
             }
         }
 
@@ -190,9 +192,10 @@ namespace BootStrapper.DialogControls
             try
             {
                 RegistryKey localMachine = Microsoft.Win32.Registry.CurrentUser;
-                RegistryKey rk = localMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\RunOnce", true);
-
-                rk.SetValue(Consts.RUN_ONCE_DESC, Application.ExecutablePath, RegistryValueKind.String);
+                using (RegistryKey rk = localMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\RunOnce", true))
+                {
+                    rk.SetValue(Consts.RUN_ONCE_DESC, Application.ExecutablePath, RegistryValueKind.String);
+                }
             }
             catch (Exception e)
             {
@@ -231,6 +234,7 @@ namespace BootStrapper.DialogControls
                     if (worker.CancellationPending)
                     {
                         Program.Log("Cancel requested in backgroundworker while downloading .NET installer");
+                        args.Cancel = true;
                         break;
                     }
 
@@ -285,7 +289,8 @@ namespace BootStrapper.DialogControls
                     break;
                 }
 
-                if (dotNetMMIO != null && dotNetMMIO.IsMapInitialized())
+                // without the map, an installer that has ended is still reported, so that it is finalized
+                if (dotNetMMIO != null && (dotNetMMIO.IsMapInitialized() || dotNetInstallerExited))
                 {
                     // still downloading
                     int dotNetDownloadProgress = dotNetMMIO.GetDownloadProgress(true);
