@@ -123,7 +123,7 @@ namespace BootStrapper
 
             if (form.settings.isInstallVerTheLatest)
             {
-                ShowErrorScreen(form, 10004);
+                ShowErrorScreen(form, Consts.ERR_CD_LATEST_VER_ALREADY_INSTALLED);
                 return;
             }
 
@@ -131,13 +131,13 @@ namespace BootStrapper
             // otherwise the .NET install screen comes later from X1OptionsInstallClicked.
             if (!form.settings.isDotNetCorrectVersion && !form.settings.canUserInstallAsAdmin)
             {
-                ShowErrorScreen(form, 10001);
+                ShowErrorScreen(form, Consts.ERR_CD_DOT_NET_MISSING_AND_NOT_ADMIN);
                 return;
             }
 
             if (form.settings.IsSocialDiscoveryInstalled)
             {
-                ShowErrorScreen(form, 10012);
+                ShowErrorScreen(form, Consts.ERR_SD_DETECTED);
                 return;
             }
 
@@ -366,29 +366,29 @@ namespace BootStrapper
         }
 
         /// <summary>
-        /// screenIndex values are fixed codes used by callers; an unknown value throws. For 10,
+        /// screenIndex values are DialogFlow states; an unknown value throws. For ERROR_REPORT,
         /// args[0] must be an int error code.
         /// </summary>
         internal static void ShowScreen(MainForm form, int screenIndex, object[] args)
         {
             switch (screenIndex)
             {
-                case 10:
+                case (int)DialogFlow.ERROR_REPORT:
                     ShowErrorScreen(form, (int)args[0]);
                     break;
-                case 20:
+                case (int)DialogFlow.DOT_NET_INSTALL:
                     form.currentState = DialogFlow.DOT_NET_INSTALL;
                     form.LoadNewContentControl(typeof(DotNetInstallControl));
                     break;
-                case 21:
+                case (int)DialogFlow.DOT_NET_PROGRESS:
                     form.currentState = DialogFlow.DOT_NET_PROGRESS;
                     form.LoadNewContentControl(typeof(DotNetInstallControl));
                     break;
-                case 40:
+                case (int)DialogFlow.DOWNLOAD_PROGRESS:
                     form.currentState = DialogFlow.DOWNLOAD_PROGRESS;
                     form.LoadNewContentControl(typeof(DownloadProgressControl));
                     break;
-                case 410:
+                case (int)DialogFlow.X1_PROGRESS:
                     // Arguments are passed to the progress control only when some were given.
                     if (args != null && args.Length > 0)
                     {
@@ -399,11 +399,11 @@ namespace BootStrapper
                         form.LoadNewContentControl(typeof(X1ProgressControl));                        
                     }
                     break;
-                case 401:
+                case (int)DialogFlow.X1_WARNINGS:
                     form.currentState = DialogFlow.X1_WARNINGS;
                     form.LoadNewContentControl(typeof(X1WarningsControl));
                     break;
-                case 400:
+                case (int)DialogFlow.X1_OPTIONS:
                     form.currentState = DialogFlow.X1_OPTIONS;
                     form.LoadNewContentControl(typeof(X1OptionsControl));
                     break;

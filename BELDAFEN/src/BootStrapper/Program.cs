@@ -195,7 +195,7 @@ namespace BootStrapper
                     if (ts.TotalMinutes >= 20)
                     {
                         Log("Install took longer than 20 minutes. Aborting.");
-                        return 100;
+                        return (int)ErrorCode.UnknownError;
                     }
                 }
                 if (silentInstallMSIFailed)
@@ -781,7 +781,7 @@ namespace BootStrapper
                                 }
                                 else
                                 {
-                                    return 4; //exit update will handle close
+                                    return (int)ErrorCode.ErrorUpdatingBootstrapper; //exit update will handle close
                                 }
                             }
                             //is exe updated means new bootstrapper available but couldn't update it
@@ -1011,7 +1011,7 @@ namespace BootStrapper
         {
             // The process may end before StartX1Install has returned it.
             long exitCode = ((Process)sender).ExitCode;
-            if (exitCode == 0 || exitCode == 3010)
+            if (exitCode == Consts.MSI_RETURN_CD_SUCCESS || exitCode == Consts.MSI_RETURN_CD_SUCCESS_RESTART_NEEDED)
             {
                 Log("BELDAFEN install successfully completed with exit code: " + exitCode);
             }

@@ -68,7 +68,7 @@ namespace BootStrapper.DialogControls
             Utils.CenterControl(dotNetProgressBar, this);
 
             downloadUrl = Program.dotNetURL;
-            destPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "NDP451-KB2859818-Web.exe");
+            destPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), Program.DOT_NET_FILE);
 
             dotNetProgressBar.Visible = false;
 

@@ -94,7 +94,7 @@ namespace BootStrapper.DialogControls
 
             if (mainForm.settings.msiToExtract != "")
             {
-                NavigationManager.ShowScreen(mainForm, 410, null);
+                NavigationManager.ShowScreen(mainForm, (int)DialogFlow.X1_PROGRESS, null);
             }
             else
             {
