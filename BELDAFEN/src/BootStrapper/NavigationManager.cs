@@ -296,7 +296,7 @@ namespace BootStrapper
                         try
                         {
                             Program.Log("Attempting to reopen app: " + exec);
-                            Utils.RunProgramUnelevated((string)form.settings.appsToReOpen[exec], false);
+                            Utils.RunProgramUnelevated(form.settings.appsToReOpen[exec], false);
                         }
                         catch (Exception ex)
                         {
@@ -393,7 +393,7 @@ namespace BootStrapper
                     if (args != null && args.Length > 0)
                     {
                         form.currentState = DialogFlow.X1_PROGRESS;
-                        form.LoadNewContentControl(typeof(X1ProgressControl), (object)args);
+                        form.LoadNewContentControl(typeof(X1ProgressControl), args);
                     } else {
                         form.currentState = DialogFlow.X1_PROGRESS;
                         form.LoadNewContentControl(typeof(X1ProgressControl));                        

@@ -123,8 +123,7 @@ namespace BootStrapper
             buttonY = button.Location.Y;
 
             //set x
-            int qt = form.Size.Width-18;
-            buttonX = (qt / 2) - button.Size.Width / 2;
+            buttonX = ((form.Size.Width - 18) / 2) - button.Size.Width / 2;
 
             Point point = new Point(buttonX, buttonY);
             button.Location = point;

@@ -54,10 +54,6 @@ namespace BELDAFEN.Service
             FieldType     = fieldType;
             DisplayFormat = displayFormat;
             SortBy        = null;
-            var s = IsContent;
-            var i = IsIndexed;
-            var p =  SysField;
-            var m = IsModifyKey;
         }
 
         /// <summary>

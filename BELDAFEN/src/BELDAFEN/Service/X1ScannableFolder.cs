@@ -203,9 +203,7 @@ namespace BELDAFEN.Service
                 return null;
 
             // The first child whose Uri matches either key wins.
-            var ret = m_children.FirstOrDefault( x => x.Uri == recordKey || x.Uri == entryId );
-
-            return ret;
+            return m_children.FirstOrDefault( x => x.Uri == recordKey || x.Uri == entryId );
         }
 
         public X1ScannableFolder GetChild( string id )
@@ -213,9 +211,7 @@ namespace BELDAFEN.Service
             if( !HasChildren )
                 return null;
 
-            var c = m_children.FirstOrDefault( x => x.Uri == id );
-
-            return c;
+            return m_children.FirstOrDefault( x => x.Uri == id );
         }
 
         /// <summary>
@@ -257,9 +253,7 @@ namespace BELDAFEN.Service
         {
             // X1ScannableFolder does not overload ==, so this compares references. The search
             // covers the whole subtree, and it returns false for the node itself.
-            bool isParent = Children.Any( child => ( child == folder ) || child.IsParentOf( folder ) );
-
-            return isParent;
+            return Children.Any( child => ( child == folder ) || child.IsParentOf( folder ) );
         }
 
         public override string ToString()

@@ -149,7 +149,7 @@ namespace BootStrapper.DialogControls
         //---------------------------------------------
         internal void FinalizeInstallProcess(int returnCode)
         {
-            if (returnCode == (int)(MainForm.ReturnCodes.SUCCESS))
+            if (returnCode == (int)MainForm.ReturnCodes.SUCCESS)
             {
                 if (mainForm.settings.IsDotNetInstallRequired())
                 {
@@ -163,8 +163,8 @@ namespace BootStrapper.DialogControls
                 }
             }
 
-            else if (returnCode == (int)(MainForm.ReturnCodes.ERROR_SUCCESS_REBOOT_REQUIRED) ||
-                     returnCode == (int)(MainForm.ReturnCodes.ERROR_SUCCESS_REBOOT_INITIATED))
+            else if (returnCode == (int)MainForm.ReturnCodes.ERROR_SUCCESS_REBOOT_REQUIRED ||
+                     returnCode == (int)MainForm.ReturnCodes.ERROR_SUCCESS_REBOOT_INITIATED)
             {
                 progressLabel.Visible = false;
                 dotNetProgressBar.Visible = false;
@@ -191,8 +191,7 @@ namespace BootStrapper.DialogControls
         {
             try
             {
-                RegistryKey localMachine = Microsoft.Win32.Registry.CurrentUser;
-                using (RegistryKey rk = localMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\RunOnce", true))
+                using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(Consts.RUN_ONCE_REGKEY, true))
                 {
                     rk.SetValue(Consts.RUN_ONCE_DESC, Application.ExecutablePath, RegistryValueKind.String);
                 }
@@ -242,9 +241,9 @@ namespace BootStrapper.DialogControls
                     output.Write(buffer, 0, bytesRead);
 
                     // progress - for .NET install the max we are going to show is 25 progress percentage amount
-                    double filePercentageDownloaded = (double)output.Length / (double)fileDownloadSize;
-                    int downloadAmt = (int)((filePercentageDownloaded) * DOT_NET_DOWNLOAD_PROGRESS);
-                    int downloadPercentAmount = (int)Math.Round((((double)(downloadAmt)) / (DOT_NET_DOWNLOAD_PROGRESS + DOT_NET_DOWNLOAD_ALL_DATA_PROGRESS)) * 100, 0);
+                    double filePercentageDownloaded = (double)output.Length / fileDownloadSize;
+                    int downloadAmt = (int)(filePercentageDownloaded * DOT_NET_DOWNLOAD_PROGRESS);
+                    int downloadPercentAmount = (int)Math.Round(((double)downloadAmt / (DOT_NET_DOWNLOAD_PROGRESS + DOT_NET_DOWNLOAD_ALL_DATA_PROGRESS)) * 100, 0);
                     String downloadString = 
                         String.Format(BootStrapper.Properties.Resources.DOT_NET_PROGRESS_DOWNLOAD_DATA, MIN_DOT_NET_VERSION, downloadPercentAmount);
                     worker.ReportProgress(downloadAmt, downloadString);
@@ -298,13 +297,13 @@ namespace BootStrapper.DialogControls
                     String installString = "";
                     if (dotNetDownloadProgress < DOT_NET_DOWNLOAD_ALL_DATA_PROGRESS)
                     {
-                        int downloadPercent = (int)Math.Round((((double)(DOT_NET_DOWNLOAD_PROGRESS + dotNetDownloadProgress)) / (DOT_NET_DOWNLOAD_PROGRESS + DOT_NET_DOWNLOAD_ALL_DATA_PROGRESS)) * 100, 0);
+                        int downloadPercent = (int)Math.Round(((double)(DOT_NET_DOWNLOAD_PROGRESS + dotNetDownloadProgress) / (DOT_NET_DOWNLOAD_PROGRESS + DOT_NET_DOWNLOAD_ALL_DATA_PROGRESS)) * 100, 0);
                         installString = 
                             String.Format(BootStrapper.Properties.Resources.DOT_NET_PROGRESS_DOWNLOAD_DATA, MIN_DOT_NET_VERSION, downloadPercent);
                     }
                     else
                     {
-                        int installPercent = (int)Math.Round((((double)(installProgress)) / (double)(DOT_NET_INTSALL_PROGRESS)) * 100, 0);
+                        int installPercent = (int)Math.Round(((double)installProgress / DOT_NET_INTSALL_PROGRESS) * 100, 0);
                         installString = 
                             String.Format(BootStrapper.Properties.Resources.DOT_NET_PROGRESS_INSTALL, MIN_DOT_NET_VERSION, installPercent);
                     }
