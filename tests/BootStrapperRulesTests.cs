@@ -230,7 +230,7 @@ namespace BELDAFEN.Tests
                 view.Write(INSTALL_SO_FAR, (byte)40);
                 Assert.Equal(255, mmio.GetDownloadProgress(true));
                 Assert.Equal(40, mmio.GetInstallProgress(true));
-                Assert.Equal(295, mmio.GetTotalProgess(true));
+                Assert.Equal(295, mmio.GetTotalProgress(true));
 
                 // false keeps the values of the last read
                 view.Write(INSTALL_SO_FAR, (byte)41);

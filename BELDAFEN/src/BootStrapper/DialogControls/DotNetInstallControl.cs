@@ -17,7 +17,7 @@ namespace BootStrapper.DialogControls
         private const String NAMED_EVENT = "DotNetV4NamedEvent";
         private const int DOT_NET_DOWNLOAD_PROGRESS = 25;
         private const int DOT_NET_DOWNLOAD_ALL_DATA_PROGRESS = 255;
-        private const int DOT_NET_INTSALL_PROGRESS = 255;
+        private const int DOT_NET_INSTALL_PROGRESS = 255;
         private const String MIN_DOT_NET_VERSION = "4.5.1";
         
         private MainForm mainForm;
@@ -303,12 +303,12 @@ namespace BootStrapper.DialogControls
                     }
                     else
                     {
-                        int installPercent = (int)Math.Round(((double)installProgress / DOT_NET_INTSALL_PROGRESS) * 100, 0);
+                        int installPercent = (int)Math.Round(((double)installProgress / DOT_NET_INSTALL_PROGRESS) * 100, 0);
                         installString = 
                             String.Format(BootStrapper.Properties.Resources.DOT_NET_PROGRESS_INSTALL, MIN_DOT_NET_VERSION, installPercent);
                     }
 
-                    worker.ReportProgress(dotNetMMIO.GetTotalProgess(true) + DOT_NET_DOWNLOAD_PROGRESS, installString);
+                    worker.ReportProgress(dotNetMMIO.GetTotalProgress(true) + DOT_NET_DOWNLOAD_PROGRESS, installString);
                 }
                 Thread.Sleep(500);
             }

@@ -107,7 +107,7 @@ namespace BootStrapper.MMIO
         /// <summary>
         /// Download plus install progress, 0 to 510.
         /// </summary>
-        public int GetTotalProgess(bool refresh)
+        public int GetTotalProgress(bool refresh)
         {
             if (refresh)
             {
