@@ -140,7 +140,7 @@ namespace BELDAFEN.Tests
             return File.ReadAllText(Path.Combine(run.Dir, name)).Trim();
         }
 
-        // ---- the jobs ----
+        // ---- each screen, and /S, from start to end ----
 
         [Fact]
         public void DotNetScreenShowsTheEulaThenInstallsAndMovesOnToTheDownload()
@@ -224,7 +224,7 @@ namespace BELDAFEN.Tests
             Assert.Contains(logged, run.Log);
         }
 
-        // ---- the rules behind them ----
+        // ---- failures, cancels and restart codes ----
 
         [Theory]
         [InlineData(0, "ERR_MSG_DOT_NET_NOT_FOUND")]
